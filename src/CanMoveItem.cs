@@ -1,8 +1,5 @@
 using UnityEngine;
 using Holoville.HOTween;
-using Holoville.HOTween.Core;
-using Holoville.HOTween.Plugins.Core;
-using Holoville.HOTween.Plugins;
 
 public abstract class CanMoveItem : MonoBehaviour
 {

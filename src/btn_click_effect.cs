@@ -1,7 +1,5 @@
 using UnityEngine;
 using Holoville.HOTween;
-using Holoville.HOTween.Core;
-using UnityEngine.SocialPlatforms;
 
 //基礎動畫類別
 public abstract class btn_click_effect : HoTweenObject 
