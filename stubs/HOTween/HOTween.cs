@@ -90,8 +90,8 @@ namespace Holoville.HOTween {
 						tweens.Remove(t);
 						continue;
 					}
-					t.time = Math.Min(t.time + Time.deltaTime, t.duration);
-					float f = t.duration > 0 ? t.time / t.duration : 1, e = Ease(t.parms.ease, f);
+					t.time += Time.deltaTime;
+					float f = t.duration - t.time < 1e-4f ? 1 : t.time / t.duration, e = Ease(t.parms.ease, f);
 					float shake = t.amplitude * (1 - f) * MathF.Sin(2 * MathF.PI * t.time / t.period);
 					for (int i = 0; i < t.from.Count; i++) {
 						var way = t.parms.props[i].to - t.from[i];
