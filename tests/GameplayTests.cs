@@ -50,6 +50,7 @@ public class GameplayTests {
 		Assert.Contains("sound attack", text);
 		Assert.Contains("sound enemy", text);
 		Assert.Equal("1", Play.Get("score").GetComponent<UILabel>().text);
+		Assert.Same(red.transform, red.GetComponent<EnermyRed>().box.transform.parent);
 		Assert.False(red.GetComponent<EnermyRed>().box.enabled);
 		Play.Do("wait 1");
 		Assert.False(red);
@@ -97,8 +98,10 @@ public class GameplayTests {
 		PlayerPrefs.SetString("top2", "3");
 		PlayerPrefs.SetString("top3", "1");
 		for (int i = 0; i < 4; i++) MNG.current.addsScore();
+		UnityEngine.Object.Destroy(Play.Get("green"));
 		var text = Play.Do("wait 6");
 		Assert.Contains("ad banner hidden\nad interstitial die shown", text);
+		Assert.Single(System.Text.RegularExpressions.Regex.Matches(text, "sound death"));
 		Assert.True(Play.Recent("LastTime"));
 		Assert.Equal(new[] { "4M", "1: 5M", "2: 4M", "3: 3M" }, new[] { "goverscore", "top1", "top2", "top3" }.Select(n => Play.Get(n).GetComponent<UILabel>().text));
 		Assert.Equal(new[] { "5", "4", "3" }, new[] { "top1", "top2", "top3" }.Select(k => PlayerPrefs.GetString(k, "")));
@@ -175,10 +178,10 @@ public class GameplayTests {
 	public void TweenScalesInOneSecondAlongTheEaseAndAStarShows() {
 		Play.Start("wait 1");
 		var t = Play.Get("play").transform;
-		Tween.current.ScaleTo(t, new Vector3(2, 3, 1), EaseType.Linear);
-		Play.Do("wait 0.5");
-		Assert.Equal(2, t.localScale.y, 1);
-		Play.Do("wait 0.5");
+		Tween.current.ScaleTo(t, new Vector3(2, 3, 1), EaseType.EaseInOutBack);
+		Play.Do("wait 0.24");
+		Assert.Equal(0.8, t.localScale.y, 2);
+		Play.Do("wait 0.76");
 		Assert.Equal(3, t.localScale.y, 3);
 		var star = menuBase.current.star[0].GetComponent<starShow>();
 		star.show();

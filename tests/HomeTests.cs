@@ -76,7 +76,9 @@ public class HomeTests {
 		Assert.Equal(0.5, popup.transform.position.y, 3);
 		Assert.Equal(1, popup.transform.localScale.x, 3);
 		Assert.Equal(0, popup.transform.rotation.eulerAngles.z, 3);
-		Play.Do("send popup AnimationOut", "wait 1");
+		Play.Do("send popup AnimationOut", "wait 0.48");
+		Assert.Equal(7.8, popup.transform.position.y, 1);
+		Play.Do("wait 0.52");
 		Assert.False(popup.activeSelf);
 		Assert.False(Play.Get("midbg").activeSelf);
 		Assert.Equal(8, popup.transform.position.y, 1);
