@@ -33,9 +33,9 @@ public static class Scenes {
 	static T Button<T>(string name, float x, float y) where T : btneffect, new() {
 		var g = Make(name, x, y);
 		Box(g, 1, 1);
-		g.AddComponent<SpriteRenderer>();
 		var button = g.AddComponent<T>();
 		button.sp = Sprites(name, name + " pressed");
+		g.AddComponent<SpriteRenderer>().sprite = button.sp[0];
 		return button;
 	}
 
