@@ -87,7 +87,9 @@ public class Player : MonoBehaviour {
 	}
 
 	public void setDie(){
-		
+		// Once game over has begun, a later hit or fall does not die again.
+		if (!MNG.current.isPlay())
+			return;
 		
 		die = true;
 		rigidbody2D.velocity = Vector2.zero;
@@ -100,7 +102,9 @@ public class Player : MonoBehaviour {
 	/// Death with the die2 animation; game over comes one second later.
 	/// </summary>
 	public void setDie2(){
-		
+		// Once game over has begun, a later hit or fall does not die again.
+		if (!MNG.current.isPlay())
+			return;
 		
 		die = true;
 		rigidbody2D.velocity = Vector2.zero;

@@ -8,6 +8,7 @@ public class takeScreenShort : MonoBehaviour {
 	public RenderTexture render;
 	public GameObject gamePicture;
 	public GameObject Frame;
+	private Sprite picture;
 	// Use this for initialization
 	void Start () {
 		Frame.SetActive(false);
@@ -29,8 +30,13 @@ public class takeScreenShort : MonoBehaviour {
 		texture.ReadPixels(new Rect (0,0,render.width,render.height),0,0);
 		texture.Apply();
 		
+		// The previous picture's sprite and texture are released, or each picture would stay in memory.
+		if (picture != null){
+			Destroy(picture.texture);
+			Destroy(picture);
+		}
 		// A pivot of (0, .5) places the sprite's origin at its left-middle edge.
-		gamePicture.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texture, new Rect(0,0, texture.width, texture.height), new Vector2(0,.5f));
+		gamePicture.GetComponent<SpriteRenderer>().sprite = picture = Sprite.Create(texture, new Rect(0,0, texture.width, texture.height), new Vector2(0,.5f));
 
 		// Both targets are cleared so the camera draws to the screen again and later reads come
 		// from the screen.
