@@ -29,12 +29,11 @@ public class GM : MonoBehaviour
 			particlePool = new GameObject("ParticlePool");
 			particlePool.tag = "Particle";
 		}
-		Vector3 way = v;
 		// Out-of-range indices spawn nothing, and negative ones are not checked here.
 		if(particle.Length > 0 &&i<particle.Length)
 		{				
 			GameObject gameobject;			
-			gameobject = (GameObject)Instantiate(particle[i],way,Quaternion.identity);
+			gameobject = (GameObject)Instantiate(particle[i],v,Quaternion.identity);
 			gameobject.transform.parent = particlePool.transform;
 		}
 		}

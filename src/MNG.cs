@@ -91,9 +91,7 @@ public class MNG : MonoBehaviour {
 		if (Admob.isShowInterstitialDie()){
 			Admob.showInterDie();
 			// The time the ad was shown is stored as ticks in LastTime.
-			long timeNow = DateTime.Now.Ticks;
-			string strTimeNow = timeNow.ToString();
-			PlayerPrefs.SetString("LastTime",strTimeNow);
+			PlayerPrefs.SetString("LastTime",DateTime.Now.Ticks.ToString());
 		}
 	}
 	//retry the game
@@ -132,9 +130,7 @@ public class MNG : MonoBehaviour {
 	public void home(){
 		if (Admob.isShowInterstitial()){
 			Admob.showInterBanner();
-			long timeNow = DateTime.Now.Ticks;
-			string strTimeNow = timeNow.ToString();
-			PlayerPrefs.SetString("LastTime",strTimeNow);
+			PlayerPrefs.SetString("LastTime",DateTime.Now.Ticks.ToString());
 		}
 
 		// timeScale must be restored before loading, since it carries into the next scene.

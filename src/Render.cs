@@ -27,7 +27,7 @@ public class Render : MonoBehaviour {
 			currentDistant += mapWidth[i]+2;
 			if((i!=1)&&(i!=2)&&(i!=4)){
 				// Range excludes the top: emission 10 and width 12 give 0 to 3 obstacles.
-				int count = Random.Range (0, (int)((float)(emission)*mapWidth[i]/30));
+				int count = Random.Range (0, (int)(emission*mapWidth[i]/30));
 				for (int j=0; j<count; j++) {
 					Instantiate (enermys [1], new Vector3 (currentDistant-4 + Random.Range (-2f, 2f), height, 0), Quaternion.identity);
 				}

@@ -6,8 +6,7 @@ public class goplay : btneffect {
 	/// Loads the gameplay scene on press, not on release.
 	/// </summary>
 	public override void OnDown() {
-		long currentTime = System.DateTime.Now.Ticks;
-		Debug.Log(currentTime);
+		Debug.Log(System.DateTime.Now.Ticks);
 		AudioContainer.current.playbutton();
 		Application.LoadLevel("gameplay");
 	}

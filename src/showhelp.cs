@@ -7,9 +7,7 @@ public class showhelp : btneffect {
 		// When the interstitial shows, its time is saved under LastTime as a tick count.
 		if (Admob.isShowInterstitial ()) {
 			Admob.showInterBanner ();
-			long currentTime = System.DateTime.Now.Ticks;
-			string curTime = currentTime.ToString ();
-			PlayerPrefs.SetString ("LastTime", curTime);
+			PlayerPrefs.SetString ("LastTime", System.DateTime.Now.Ticks.ToString ());
 		}
 		Application.LoadLevel ("help");
 	}
