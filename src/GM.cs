@@ -17,7 +17,7 @@ public class GM : MonoBehaviour
 		
 		Main = Camera.main;
 	}
-	public void getParticle(int i,Vector3 v)
+	public void getParticle(int i,Vector3 position)
 	{
 		if(paraGlobal.EnableParticle)
 		{
@@ -33,7 +33,7 @@ public class GM : MonoBehaviour
 		if(particle.Length > 0 &&i<particle.Length)
 		{				
 			GameObject gameobject;			
-			gameobject = (GameObject)Instantiate(particle[i],v,Quaternion.identity);
+			gameobject = (GameObject)Instantiate(particle[i],position,Quaternion.identity);
 			gameobject.transform.parent = particlePool.transform;
 		}
 		}

@@ -120,19 +120,19 @@ public class Player : MonoBehaviour {
 		return die;
 	}
 
-	void OnTriggerEnter2D(Collider2D colider){
-		if (colider.gameObject.tag == "kiem"){
+	void OnTriggerEnter2D(Collider2D collider){
+		if (collider.gameObject.tag == "kiem"){
 			setDie();
 		}
 	}
 
-	void OnCollisionEnter2D(Collision2D collison){
-		if (collison.gameObject.tag == "enermygreen"){
+	void OnCollisionEnter2D(Collision2D collision){
+		if (collision.gameObject.tag == "enermygreen"){
 			setDie();
-			collison.gameObject.GetComponent<EnermyGreen>().setdie();
-		}else if(collison.gameObject.tag == "bottom"){
+			collision.gameObject.GetComponent<EnermyGreen>().setdie();
+		}else if(collision.gameObject.tag == "bottom"){
 			setDie();
-		}else if(collison.gameObject.tag == "boder"){
+		}else if(collision.gameObject.tag == "boder"){
 			// Hitting the border kills the hero and shakes the camera without calling game over
 			// here.
 			die = true;
